@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 
-using Engine.BulletCollections;
 using Engine;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;

@@ -9,7 +9,7 @@ namespace Mobius {
         private bool rev;
         private bool stopped = false;
         private float ydist=0;
-        public SlideStopGoMovementStrategy(float velocity, int stopdistance, float stopTime, bool reverse, float xvel) : base(velocity) {
+        public SlideStopGoMovementStrategy(float velocity, int stopdistance, float stopTime, bool reverse, float xvel = 0) : base(velocity) {
             vel = velocity;
             stopdist = stopdistance;
             stoptime = stopTime;

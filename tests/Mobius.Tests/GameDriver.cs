@@ -1,0 +1,150 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Input;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Mobius.Tests
+{
+    /// <summary>
+    /// Runs the real Game1 frame by frame in its window (under Xvfb), as Program starts it.
+    /// Keys go into the keyboard state the window's key events fill; the mouse is moved and
+    /// pressed on the X server with xdotool, and the window's events are pumped every frame.
+    /// </summary>
+    public sealed class GameDriver : IDisposable
+    {
+        public readonly Game1 Game;
+        readonly List<Keys> keys;
+        readonly object platform;
+        readonly MethodInfo pumpEvents;
+
+        public GameDriver(bool active = true)
+        {
+            // The level files are read relative to the working directory, as the README's start
+            // command sets it.
+            Directory.SetCurrentDirectory(AppContext.BaseDirectory);
+            Game = new Game1();
+            platform = typeof(Game).GetField("Platform", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Game);
+            pumpEvents = platform.GetType().GetMethod("SdlRunLoop", BindingFlags.NonPublic | BindingFlags.Instance);
+            keys = (List<Keys>)platform.GetType().GetField("_keys", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(platform);
+            Game.RunOneFrame();
+            SetActive(active);
+        }
+
+        public T Layout<T>() where T : class
+        {
+            return Game.currentLayout as T;
+        }
+
+        /// <summary>
+        /// Gives or takes the window's focus, as the window's focus events do.
+        /// </summary>
+        public void SetActive(bool active)
+        {
+            platform.GetType().GetProperty("IsActive").SetValue(platform, active);
+        }
+
+        public void Frames(int count)
+        {
+            for (int i = 0; i < count; i++)
+            {
+                pumpEvents.Invoke(platform, null);
+                Game.RunOneFrame();
+            }
+        }
+
+        /// <summary>
+        /// Runs frames for the given real time, so game timers and System.Timers both pass.
+        /// </summary>
+        public void RunFor(double seconds)
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            while (watch.Elapsed.TotalSeconds < seconds)
+                Frames(1);
+        }
+
+        /// <summary>
+        /// Runs frames until the condition holds, failing after the given real time.
+        /// </summary>
+        public void RunUntil(Func<bool> condition, double seconds, string what)
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            while (!condition())
+            {
+                Assert.True(watch.Elapsed.TotalSeconds < seconds, "timed out waiting for " + what);
+                Frames(1);
+            }
+        }
+
+        public void KeyDown(Keys key)
+        {
+            if (!keys.Contains(key))
+                keys.Add(key);
+        }
+
+        public void KeyUp(Keys key)
+        {
+            keys.Remove(key);
+        }
+
+        /// <summary>
+        /// Holds the key long enough for a layout to see the press, then lets it go.
+        /// </summary>
+        public void Press(Keys key)
+        {
+            KeyDown(key);
+            Frames(3);
+            KeyUp(key);
+            Frames(3);
+        }
+
+        public void MoveMouse(int x, int y)
+        {
+            Rectangle window = Game.Window.ClientBounds;
+            XDoTool("mousemove " + (window.X + x) + " " + (window.Y + y));
+            Frames(3);
+        }
+
+        public void MouseDown()
+        {
+            XDoTool("mousedown 1");
+            Frames(3);
+        }
+
+        public void MouseUp()
+        {
+            XDoTool("mouseup 1");
+            Frames(3);
+        }
+
+        /// <summary>
+        /// Presses and releases the left button at a point of the window.
+        /// </summary>
+        public void Click(int x, int y)
+        {
+            MoveMouse(x, y);
+            MouseDown();
+            MouseUp();
+        }
+
+        static void XDoTool(string args)
+        {
+            using (Process process = Process.Start(new ProcessStartInfo("xdotool", args) { UseShellExecute = false }))
+            {
+                process.WaitForExit();
+            }
+        }
+
+        public void Dispose()
+        {
+            XDoTool("mouseup 1");
+            Game.Dispose();
+        }
+    }
+}
