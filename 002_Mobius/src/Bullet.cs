@@ -37,7 +37,7 @@ namespace Mobius
 			Position = Position + (direction * velocity * 40 * (float)gameTime.ElapsedGameTime.TotalSeconds);
 
 			// Only the vertical range 0..700 retires a bullet; one leaving sideways stays active.
-			if (bounds.Y > 700 || bounds.Y < 0)
+			if (Position.Y > 700 || Position.Y < 0)
 			{
 				isActive = false;
 				return;

@@ -37,9 +37,54 @@ namespace Mobius.Tests
             SetActive(active);
         }
 
-        public T Layout<T>() where T : class
+        public GameLayout GameLayout
         {
-            return Game.currentLayout as T;
+            get { return (GameLayout)Game.gameLayout; }
+        }
+
+        internal LevelLayout Level
+        {
+            get { return Get<LevelLayout>(GameLayout, "levelLayout"); }
+        }
+
+        internal List<Enemy> Enemies
+        {
+            get { return Get<List<Enemy>>(Get<EnemyManager>(Level, "enemyManager"), "allEnemies"); }
+        }
+
+        internal BulletCollectionManager Bullets
+        {
+            get { return Get<BulletCollectionManager>(Level, "bulletManager"); }
+        }
+
+        /// <summary>
+        /// Reads a private field, for state that the game keeps to itself.
+        /// </summary>
+        public static T Get<T>(object owner, string field)
+        {
+            return (T)owner.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+        }
+
+        /// <summary>
+        /// Kills every enemy alive, as a killing hit does, and runs the frame that removes them.
+        /// </summary>
+        internal void KillEnemies()
+        {
+            foreach (Enemy enemy in Enemies)
+                enemy.Dead = true;
+            Frames(1);
+        }
+
+        /// <summary>
+        /// Kills each wave as it comes until the level is over.
+        /// </summary>
+        internal void CompleteLevel()
+        {
+            RunUntil(() =>
+            {
+                KillEnemies();
+                return Level.IsOver();
+            }, 30, "the level's end");
         }
 
         /// <summary>
@@ -111,15 +156,17 @@ namespace Mobius.Tests
             Frames(3);
         }
 
+        // The window reads the button state again only after the pointer moves, as a hand
+        // always moves it a little.
         public void MouseDown()
         {
-            XDoTool("mousedown 1");
+            XDoTool("mousedown 1 mousemove_relative 1 0 mousemove_relative -- -1 0");
             Frames(3);
         }
 
         public void MouseUp()
         {
-            XDoTool("mouseup 1");
+            XDoTool("mouseup 1 mousemove_relative 1 0 mousemove_relative -- -1 0");
             Frames(3);
         }
 
