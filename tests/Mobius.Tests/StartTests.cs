@@ -25,5 +25,18 @@ namespace Mobius.Tests
                 Assert.Same(driver.Game.titleLayout, driver.Game.currentLayout);
             }
         }
+
+        [Fact]
+        public void AnEffectHoldsItsChannelForItsLengthThroughTheNullSoundOutput()
+        {
+            using (GameDriver driver = new GameDriver())
+            {
+                SoundManager sounds = driver.Game.soundManager;
+                sounds.PlayEffect(sounds.pew1, 0f);
+                driver.Frames(2);
+                Assert.True(GameDriver.Get<bool>(sounds, "isPlaying1"));
+                driver.RunUntil(() => !GameDriver.Get<bool>(sounds, "isPlaying1"), 1, "the channel to free");
+            }
+        }
     }
 }
