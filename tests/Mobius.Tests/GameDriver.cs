@@ -152,22 +152,33 @@ namespace Mobius.Tests
         public void MoveMouse(int x, int y)
         {
             Rectangle window = Game.Window.ClientBounds;
-            XDoTool("mousemove " + (window.X + x) + " " + (window.Y + y));
-            Frames(3);
+            XDoToolUntil("mousemove " + (window.X + x) + " " + (window.Y + y), () => Mouse.GetState().Position == new Point(x, y));
+            Frames(2);
         }
 
-        // The window reads the button state again only after the pointer moves, as a hand
+        // The window reads the pointer's state again only after the pointer moves, as a hand
         // always moves it a little.
+        internal const string Jiggle = " mousemove_relative 1 0 mousemove_relative -- -1 0";
+
         public void MouseDown()
         {
-            XDoTool("mousedown 1 mousemove_relative 1 0 mousemove_relative -- -1 0");
-            Frames(3);
+            XDoToolUntil("mousedown 1", () => Mouse.GetState().LeftButton == ButtonState.Pressed);
+            Frames(2);
         }
 
         public void MouseUp()
         {
-            XDoTool("mouseup 1 mousemove_relative 1 0 mousemove_relative -- -1 0");
-            Frames(3);
+            XDoToolUntil("mouseup 1", () => Mouse.GetState().LeftButton == ButtonState.Released);
+            Frames(2);
+        }
+
+        /// <summary>
+        /// Runs an xdotool command, then frames until the game has seen what it did.
+        /// </summary>
+        public void XDoToolUntil(string args, Func<bool> seen)
+        {
+            XDoTool(args + Jiggle);
+            RunUntil(seen, 1, args);
         }
 
         /// <summary>
@@ -180,7 +191,7 @@ namespace Mobius.Tests
             MouseUp();
         }
 
-        static void XDoTool(string args)
+        internal static void XDoTool(string args)
         {
             using (Process process = Process.Start(new ProcessStartInfo("xdotool", args) { UseShellExecute = false }))
             {
