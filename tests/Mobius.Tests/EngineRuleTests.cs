@@ -8,11 +8,21 @@ namespace Mobius.Tests
 {
     public class EngineRuleTests
     {
+        /// <summary>
+        /// A fixed time step runs two updates in a frame that came late, and the second one
+        /// already ends an edge; these tests look at the input after each update.
+        /// </summary>
+        static void OneUpdateAFrame(GameDriver driver)
+        {
+            driver.Game.IsFixedTimeStep = false;
+        }
+
         [Fact]
         public void InputSeesAKeyPressAndTheConfirmAndEscapeKeysOnTheFrameTheyGoDownOnly()
         {
             using (GameDriver driver = new GameDriver())
             {
+                OneUpdateAFrame(driver);
                 Input input = driver.Game.input;
                 driver.Game.currentLayout = driver.Game.optionsLayout;
                 Keys[] keys = { Keys.Z, Keys.Enter, Keys.Escape };
@@ -39,6 +49,7 @@ namespace Mobius.Tests
         {
             using (GameDriver driver = new GameDriver())
             {
+                OneUpdateAFrame(driver);
                 Input input = driver.Game.input;
                 UIButton button = new UIButton(driver.Game, Color.White, Color.Black, new Rectangle(100, 100, 50, 50), "", driver.Game.soundManager.hover, driver.Game.soundManager.select);
 

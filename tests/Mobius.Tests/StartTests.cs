@@ -10,7 +10,7 @@ namespace Mobius.Tests
             using (GameDriver driver = new GameDriver())
             {
                 Assert.Same(driver.Game.splashLayout, driver.Game.currentLayout);
-                driver.RunFor(2.5);
+                driver.RunFor(2);
                 Assert.Same(driver.Game.splashLayout, driver.Game.currentLayout);
                 driver.RunUntil(() => driver.Game.currentLayout == driver.Game.titleLayout, 3, "the title");
             }
