@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Graphics;
 using Xunit;
 
 namespace Mobius.Tests
@@ -150,6 +151,60 @@ namespace Mobius.Tests
                 boss.Position = new Vector2(200, 1200);
                 level.Update(Ms(16));
                 Assert.Equal(0, enemies.NumberOfEnemies());
+            }
+        }
+
+        /// <summary>
+        /// Draws the level into a picture of the window and reads its pixels.
+        /// </summary>
+        static Color[] Picture(GameDriver driver, LevelLayout level)
+        {
+            GraphicsDevice device = driver.Game.GraphicsDevice;
+            using (RenderTarget2D target = new RenderTarget2D(device, 480, 640))
+            using (SpriteBatch sb = new SpriteBatch(device))
+            {
+                device.SetRenderTarget(target);
+                device.Clear(Color.Black);
+                sb.Begin();
+                level.Draw(sb, Ms(16));
+                sb.End();
+                device.SetRenderTarget(null);
+                Color[] pixels = new Color[480 * 640];
+                target.GetData(pixels);
+                return pixels;
+            }
+        }
+
+        static Color At(Color[] pixels, int x, int y)
+        {
+            return pixels[y * 480 + x];
+        }
+
+        [Fact]
+        public void TheHudShowsLivesHealthAndPoints()
+        {
+            using (GameDriver driver = new GameDriver())
+            {
+                LevelLayout level = new LevelLayout(driver.Game, ConfigFile("$Starfield1\n"));
+                Player player = level.player;
+                Color[] full = Picture(driver, level);
+                // The health bar starts green along the meter; no points, no point bar.
+                Assert.Equal(Color.Green, At(full, 250, 622));
+                Assert.NotEqual(Color.Fuchsia, At(full, 2, 638));
+
+                player.health = 5;
+                player.IncrementPoints(2);
+                Color[] hurt = Picture(driver, level);
+                Assert.Equal(Color.Yellow, At(hurt, 20, 622));
+                Assert.NotEqual(Color.Yellow, At(hurt, 250, 622));
+                Assert.Equal(Color.Fuchsia, At(hurt, 2, 638));
+                Assert.NotEqual(Color.Fuchsia, At(hurt, 300, 638));
+                player.health = 2;
+                Assert.Equal(Color.Red, At(Picture(driver, level), 20, 622));
+
+                // The third life's mark is the leftmost; it goes with that life.
+                player.numLives = 2;
+                Assert.NotEqual(At(full, 420, 630), At(Picture(driver, level), 420, 630));
             }
         }
 

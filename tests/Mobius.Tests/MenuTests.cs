@@ -54,9 +54,31 @@ namespace Mobius.Tests
                 driver.RunUntil(() => driver.Game.currentLayout == driver.Game.gameLayout, 2, "the opening level");
                 Assert.Equal(0, driver.GameLayout.activeLevel);
 
+                // Once the opening level is completed, Start opens the level select.
+                GameDriver.Get<GameLevel[]>(driver.GameLayout, "levels")[0].Completed = true;
+                driver.Game.currentLayout = driver.Game.titleLayout;
+                Release(driver, start);
+                Assert.Same(driver.Game.levelSelectLayout, driver.Game.currentLayout);
+
                 driver.Game.currentLayout = driver.Game.titleLayout;
                 driver.Press(Keys.Escape);
                 Assert.Same(driver.Game.splashLayout, driver.Game.currentLayout);
+            }
+        }
+
+        [Fact]
+        public void TheLevelSelectsBackAreaAndEscapeReturnToTheTitle()
+        {
+            using (GameDriver driver = AtTitle())
+            {
+                driver.Game.currentLayout = driver.Game.levelSelectLayout;
+                driver.Click(240, 600);
+                Assert.Same(driver.Game.titleLayout, driver.Game.currentLayout);
+                driver.Game.currentLayout = driver.Game.levelSelectLayout;
+                driver.Click(100, 100);
+                Assert.Same(driver.Game.levelSelectLayout, driver.Game.currentLayout);
+                driver.Press(Keys.Escape);
+                Assert.Same(driver.Game.titleLayout, driver.Game.currentLayout);
             }
         }
 
