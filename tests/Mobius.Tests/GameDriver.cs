@@ -195,7 +195,8 @@ namespace Mobius.Tests
         {
             using (Process process = Process.Start(new ProcessStartInfo("xdotool", args) { UseShellExecute = false }))
             {
-                process.WaitForExit();
+                if (!process.WaitForExit(10000))
+                    process.Kill();
             }
         }
 

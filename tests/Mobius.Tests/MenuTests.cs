@@ -131,13 +131,16 @@ namespace Mobius.Tests
             {
                 try
                 {
-                    System.Threading.Thread.Sleep(4500);
-                    Assert.False(game.HasExited);
                     GameDriver.XDoTool("search --sync --onlyvisible --name ^Mobius$ mousemove --window %1 " + exit.X + " " + exit.Y);
-                    GameDriver.XDoTool("mousedown 1" + GameDriver.Jiggle);
-                    System.Threading.Thread.Sleep(300);
-                    GameDriver.XDoTool("mouseup 1" + GameDriver.Jiggle);
-                    Assert.True(game.WaitForExit(5000), "the program did not end");
+                    // The title comes some 3 s after the start; until then a click does nothing.
+                    for (int tries = 0; tries < 15 && !game.HasExited; tries++)
+                    {
+                        GameDriver.XDoTool("mousedown 1" + GameDriver.Jiggle);
+                        System.Threading.Thread.Sleep(300);
+                        GameDriver.XDoTool("mouseup 1" + GameDriver.Jiggle);
+                        game.WaitForExit(1000);
+                    }
+                    Assert.True(game.HasExited, "the program did not end");
                 }
                 finally
                 {

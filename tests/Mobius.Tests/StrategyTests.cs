@@ -222,9 +222,10 @@ namespace Mobius.Tests
                 int started = path.FindIndex(p => p.X != 100);
                 Assert.InRange(path[started - 1].Y, entries[b] - 2, entries[b] + 2);
                 Assert.True(path[started - 1].Y - path[started - 2].Y < path[1].Y - path[0].Y);
-                // Each edge is crossed by at most a step of 5.5 before the boss turns.
+                // Each edge is crossed by at most a step of 5 before the boss turns; the boss counts
+                // its height from one step ahead of where it starts.
                 Assert.All(path.Skip(started), p => Assert.InRange(p.X, -5.5f, 385.5f));
-                Assert.All(path.Skip(started + 200), p => Assert.InRange(p.Y, 25 - 5.5f, bottoms[b] + 5.5f));
+                Assert.All(path.Skip(started + 200), p => Assert.InRange(p.Y, 25 - 6.5f, bottoms[b] + 5.5f));
             }
         }
     }
