@@ -66,6 +66,24 @@ namespace Mobius.Tests
         }
 
         /// <summary>
+        /// Writes a private field, for state that the game keeps to itself.
+        /// </summary>
+        public static void Set(object owner, string field, object value)
+        {
+            owner.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(owner, value);
+        }
+
+        /// <summary>
+        /// Marks levels completed as finishing them does, for the tests that start further on.
+        /// </summary>
+        public void Completed(params int[] levels)
+        {
+            GameLevel[] all = Get<GameLevel[]>(GameLayout, "levels");
+            foreach (int n in levels)
+                all[n].Completed = true;
+        }
+
+        /// <summary>
         /// Kills every enemy alive, as a killing hit does, and runs the frame that removes them.
         /// </summary>
         internal void KillEnemies()

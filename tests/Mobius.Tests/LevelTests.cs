@@ -23,16 +23,6 @@ namespace Mobius.Tests
             Assert.Same(driver.Game.gameLayout, driver.Game.currentLayout);
         }
 
-        /// <summary>
-        /// Marks levels completed as finishing them does, for the tests that start further on.
-        /// </summary>
-        static void Completed(GameDriver driver, params int[] levels)
-        {
-            GameLevel[] all = GameDriver.Get<GameLevel[]>(driver.GameLayout, "levels");
-            foreach (int n in levels)
-                all[n].Completed = true;
-        }
-
         [Fact]
         public void StartPlaysTheOpeningLevelThenTheExplanationThenTheLevelSelect()
         {
@@ -69,7 +59,7 @@ namespace Mobius.Tests
         {
             using (GameDriver driver = new GameDriver())
             {
-                Completed(driver, 2);
+                driver.Completed(2);
                 FromLevelSelect(driver, 240, 342);
                 Assert.Equal(1, driver.GameLayout.activeLevel);
                 Player player = driver.Level.player;
@@ -128,7 +118,7 @@ namespace Mobius.Tests
         {
             using (GameDriver driver = new GameDriver())
             {
-                Completed(driver, 0, 1, 2, 3, 4);
+                driver.Completed(0, 1, 2, 3, 4);
                 FromLevelSelect(driver, 240, 469);
                 Assert.Equal(5, driver.GameLayout.activeLevel);
                 Assert.Null(GameDriver.Get<UIButton>(driver.Game.levelSelectLayout, "level6Button"));

@@ -55,7 +55,7 @@ namespace Mobius.Tests
                 Assert.Equal(0, driver.GameLayout.activeLevel);
 
                 // Once the opening level is completed, Start opens the level select.
-                GameDriver.Get<GameLevel[]>(driver.GameLayout, "levels")[0].Completed = true;
+                driver.Completed(0);
                 driver.Game.currentLayout = driver.Game.titleLayout;
                 Release(driver, start);
                 Assert.Same(driver.Game.levelSelectLayout, driver.Game.currentLayout);
@@ -116,8 +116,8 @@ namespace Mobius.Tests
 
                 // At the end of the scroll the credits go back by themselves.
                 driver.Game.currentLayout = creditsLayout;
-                typeof(CreditsLayout).GetField("prelimWaitDelta", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(creditsLayout, 0f);
-                typeof(CreditsLayout).GetField("accumulatedHeightDelta", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(creditsLayout, 10990f);
+                GameDriver.Set(creditsLayout, "prelimWaitDelta", 0f);
+                GameDriver.Set(creditsLayout, "accumulatedHeightDelta", 10990f);
                 driver.RunUntil(() => driver.Game.currentLayout == driver.Game.titleLayout, 2, "the title");
             }
         }
