@@ -93,13 +93,19 @@ namespace Mobius
 		}
 		public void Update(GameTime gameTime)
 		{
-			// A new handler is attached on every frame the flag is set, so one Elapsed may run
-			// StopPlaySfx many times; clearing the flag repeatedly has the same effect.
+			// The handler is taken off before it is attached, so each timer holds it once however
+			// many frames the flag stays set.
 			if (isPlaying1) //somewhat hack
+			{
+				sfxTimer.Elapsed -= StopPlaySfx;
 				sfxTimer.Elapsed += new ElapsedEventHandler(StopPlaySfx);
+			}
 
 			if (isPlaying2) //somewhat hack
+			{
+				sfxTimer2.Elapsed -= StopPlaySfx2;
 				sfxTimer2.Elapsed += new ElapsedEventHandler(StopPlaySfx2);
+			}
 		}
 		public void PlayEffect(SoundEffect effect, float pitch)
 		{
@@ -112,9 +118,7 @@ namespace Mobius
 
                     // Volume 1, given pitch, pan 0.5 (halfway to the right).
                     effect.Play(1f, pitch, 0.5f);
-					// Duration.Milliseconds is only the milliseconds component (0-999), not the
-					// total; a 1.2 s sound gives 200 ms.
-					sfxTimer.Interval = (double)effect.Duration.Milliseconds;
+					sfxTimer.Interval = effect.Duration.TotalMilliseconds;
 					sfxTimer.Start();
 					// AutoReset false makes the timer fire once per sound.
 					sfxTimer.AutoReset = false;
@@ -140,7 +144,7 @@ namespace Mobius
                     volume = MathHelper.Clamp(volume, 0f, 1f);
                     // Unlike PlayEffect, this channel plays centred (pan 0).
                     effect.Play(volume, pitch, 0f);
-                    sfxTimer2.Interval = (double)effect.Duration.Milliseconds;
+                    sfxTimer2.Interval = effect.Duration.TotalMilliseconds;
                     sfxTimer2.Start();
                     sfxTimer2.AutoReset = false;
                     sfxTimer2.Enabled = true;

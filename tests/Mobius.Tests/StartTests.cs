@@ -1,3 +1,5 @@
+using System.Timers;
+using Microsoft.Xna.Framework.Audio;
 using Xunit;
 
 namespace Mobius.Tests
@@ -36,6 +38,17 @@ namespace Mobius.Tests
                 driver.Frames(2);
                 Assert.True(GameDriver.Get<bool>(sounds, "isPlaying1"));
                 driver.RunUntil(() => !GameDriver.Get<bool>(sounds, "isPlaying1"), 1, "the channel to free");
+
+                // 1.5 s of silence holds both channels past its 500 ms part, and each timer keeps one handler.
+                SoundEffect longer = new SoundEffect(new byte[22050 * 3], 22050, AudioChannels.Mono);
+                sounds.PlayEffect(longer, 0f);
+                sounds.PlayEffect2(longer, 0f, 1f);
+                driver.RunFor(0.9);
+                Assert.True(GameDriver.Get<bool>(sounds, "isPlaying1"));
+                Assert.True(GameDriver.Get<bool>(sounds, "isPlaying2"));
+                foreach (string timer in new[] { "sfxTimer", "sfxTimer2" })
+                    Assert.Single(GameDriver.Get<ElapsedEventHandler>(GameDriver.Get<Timer>(sounds, timer), "_onIntervalElapsed").GetInvocationList());
+                driver.RunUntil(() => !GameDriver.Get<bool>(sounds, "isPlaying1") && !GameDriver.Get<bool>(sounds, "isPlaying2"), 1, "both channels to free");
             }
         }
     }
