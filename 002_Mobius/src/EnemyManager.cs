@@ -79,9 +79,8 @@ namespace Mobius {
                         if (enemy.IsBoss)
                         {
                             // Ramming a boss only takes away 5 health, while a regular enemy dies.
-                            // The player always loses a life, and the break stops updating the
-                            // remaining enemies for this frame.
-                            enemy.DecrementHealth(5);
+                            // The player always loses a life.
+                            enemy.Dead = enemy.DecrementHealth(5);
                         }
                         else
                         {
@@ -90,16 +89,13 @@ namespace Mobius {
                         if (enemy.DeathSound != null)
                             enemy.DeathSound.Play();
                         player.DecrementLife();
-                        break;
                     }
 
                 }
 
                 if (enemy.Dead)
                 {
-                    // The seed comes from the clock, so enemies dying within the same millisecond
-                    // get the same explosion pattern.
-                    Random rand = new Random(DateTime.Now.Hour + DateTime.Now.Minute + DateTime.Now.Second + DateTime.Now.Millisecond);
+                    Random rand = Game1.rand;
                     for (int j = 0; j < 4; ++j) {
                         int randX = rand.Next(enemy.Bounds().Left, enemy.Bounds().Right);
                         int randY = rand.Next(enemy.Bounds().Top, enemy.Bounds().Bottom);

@@ -131,11 +131,10 @@ namespace Mobius.Tests
                 Assert.Empty(powerups);
                 Assert.Equal(1, player.pointsInThisLevel);
 
-                // A ram kills a plain enemy and costs a life; the dead enemy goes the next frame.
+                // A ram kills a plain enemy and costs a life; the dead enemy goes in the same frame.
                 enemies.AddEnemy(EnemyFactory.CreateEnemy(driver.Game, bullets, EnemyFactory.Type.forwardSimpleEasy, centre - new Vector2(26, 28)));
                 level.Update(Ms(16));
                 Assert.Equal(2, player.numLives);
-                level.Update(Ms(16));
                 Assert.Equal(0, enemies.NumberOfEnemies());
 
                 // A boss rammed loses 5 health and stays.
