@@ -47,7 +47,10 @@ namespace Mobius {
         }
 
         public void StartLevel(int levelNumber) {
-            // Clearing the timer lets Update arm a new win timer when this level ends.
+            // Stopping and clearing the timer keeps a level left before its win screen from
+            // showing it over this one, and lets Update arm a new win timer when this level ends.
+            if (winTimer != null)
+                winTimer.Stop();
             winTimer = null;
 
             // The overlay fades once. When alpha reaches zero it stays there, so later levels show
@@ -139,7 +142,7 @@ namespace Mobius {
             MediaPlayer.Stop();
 
             // Finishing level 0 leads to the explanation layout instead of a win screen. Finishing
-            // level 6 at any point leads to the game ending.
+            // level 6 leads to the game ending.
             if (activeLevel == 0 && levels[0].Completed) {
                 ((Game1)game).soundManager.suddenlyWormhole.Play();
                 ((Game1)game).soundManager.wormhole.Play(0.6f, -1, 0);
@@ -147,7 +150,7 @@ namespace Mobius {
                 ((Game1) game).currentLayout = ((Game1)game).introExplanationLayout;
                 
 
-            } else if (levels[6].Completed)
+            } else if (activeLevel == 6)
                 ((Game1)game).currentLayout = ((Game1)game).winGameLayout;
             else
                 ((Game1)game).currentLayout = ((Game1)game).winLevelLayout;
