@@ -39,11 +39,11 @@ namespace Mobius
             elapsedTime += gameTime.ElapsedGameTime.Milliseconds;
             if (elapsedTime >= 1000 / frequency)
             {
-                // With amount 1 this divides by zero. For example, spread 30 and amount 3 give
-                // angles 255°, 270° and 285°.
+                // A single bullet fires straight up from the ship, and never uses the steps that
+                // divide by zero. For example, spread 30 and amount 3 give angles 255°, 270° and 285°.
                 float angle = spread/(amount-1);
-                float start = -spread / 2 + 270;
-                Vector2 firingPosition = position + new Vector2(-(separation/2),0);
+                float start = amount > 1 ? -spread / 2 + 270 : 270;
+                Vector2 firingPosition = position + new Vector2(amount > 1 ? -(separation/2) : 0,0);
                 Vector2 sepVector = new Vector2(separation/(amount-1), 0);
                 
                 for(int i=0;i<amount;i++){
