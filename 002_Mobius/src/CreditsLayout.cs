@@ -50,9 +50,10 @@ namespace Mobius {
                 }
             }
             if (((Game1)game).input.ConfirmationInput() || ((Game1)game).input.EscapeInput()) {
-                // Resets the scroll and delay so the next visit starts from the top.
+                // Resets the scroll, delay and music so the next visit starts from the top.
                 this.accumulatedHeightDelta = 0;
                 this.prelimWaitDelta = WAIT_DELTA;
+                musicStarted = false;
                 MediaPlayer.Stop();
                 ((Game1)game).currentLayout = ((Game1)game).titleLayout;
             }
@@ -90,6 +91,7 @@ namespace Mobius {
                 if (accumulatedHeightDelta > maxHeightDelta) {
                     accumulatedHeightDelta = 0;
                     prelimWaitDelta = WAIT_DELTA;
+                    musicStarted = false;
                     ((Game1)game).currentLayout = ((Game1)game).titleLayout;
                 }
                 else {
