@@ -90,7 +90,7 @@ namespace Mobius
                 new Rectangle(bhXloc, bhYloc, bh.Width, bh.Height),
                 null,
                 Color.White,
-                (float)(gameTime.TotalGameTime.Milliseconds / 100),
+                (float)(gameTime.TotalGameTime.TotalMilliseconds / 100),
                 new Vector2(bh.Width / 2, bh.Height / 2),
                 SpriteEffects.None,
                 0f);
