@@ -314,30 +314,30 @@ namespace Mobius
                     // Reuses the boss3 hit box with the playerEnemy sprite and player bullet
                     // texture; the null passes no sound in the slot where bosses pass their own,
                     // and the final true is set on every boss-like entry.
-                    return new Enemy(game, g.textureManager.playerEnemy, boss3Rect, position, 164f, 1f, false, true, 240, new Boss1MovementStrategy(position), new ShotgunFiringStrategy(bulletManager, g.textureManager.playerbullet2, 11, 0.5f, 3, 60.0f), null, ((Game1)game).soundManager.bossplosion, true);
+                    return new Enemy(game, g.textureManager.playerEnemy, boss3Rect, position, 164f, 1f, false, true, 240, new Boss1MovementStrategy(position), new ShotgunFiringStrategy(bulletManager, g.textureManager.playerbullet2, 11, 0.5f, 3, 60.0f), null, g.soundManager.bossplosion, true);
                 case Type.PlanetEnemy:
                     // The hit box is built inline rather than from a shared field, and the third
                     // movement value 99999 is far larger than any other entry's.
-                    return new Enemy(game, g.textureManager.worldEnemy, new Rectangle(50, 50, 100, 100), position, 200f, 1f, false, true, 100, new SlideStopGoMovementStrategy(1f, 200, 99999f, false), new FiringStrategy(bulletManager, g.textureManager.enemybullet1, 11), null, ((Game1)game).soundManager.bossplosion,true);
+                    return new Enemy(game, g.textureManager.worldEnemy, new Rectangle(50, 50, 100, 100), position, 200f, 1f, false, true, 100, new SlideStopGoMovementStrategy(1f, 200, 99999f, false), new FiringStrategy(bulletManager, g.textureManager.enemybullet1, 11), null, g.soundManager.bossplosion,true);
                 case Type.boss6:
                     // boss6 has no own hit box field and uses boss4Rect.
-                    return new Enemy(game, g.textureManager.boss6, boss4Rect, position, 120, 1f, false, true, 220, new Boss1MovementStrategy(position), new LastBossFiringStrategy(bulletManager, g.textureManager.enemybullet1,11), null, ((Game1)game).soundManager.bossplosion, true);
+                    return new Enemy(game, g.textureManager.boss6, boss4Rect, position, 120, 1f, false, true, 220, new Boss1MovementStrategy(position), new LastBossFiringStrategy(bulletManager, g.textureManager.enemybullet1,11), null, g.soundManager.bossplosion, true);
                     
                 case Type.boss5:
-                    return new Enemy(game, g.textureManager.boss5, boss5Rect, position, 120, 1f, false, true, 220, new Boss2MovementStrategy(position), new ShotgunFiringStrategy(bulletManager, g.textureManager.enemybullet1, 11, .8f, 24, 360f), ((Game1)game).soundManager.boss5, ((Game1)game).soundManager.boss5death, true);
+                    return new Enemy(game, g.textureManager.boss5, boss5Rect, position, 120, 1f, false, true, 220, new Boss2MovementStrategy(position), new ShotgunFiringStrategy(bulletManager, g.textureManager.enemybullet1, 11, .8f, 24, 360f), g.soundManager.boss5, g.soundManager.boss5death, true);
 
                 case Type.boss4:
-                    return new Enemy(game, g.textureManager.boss4, boss4Rect, position, 120, 1f, false, true, 220, new Boss2MovementStrategy(position), new BossRapidFiringStrategy(bulletManager, g.textureManager.enemybullet1, 11), ((Game1)game).soundManager.boss4, ((Game1)game).soundManager.boss4death, true);
+                    return new Enemy(game, g.textureManager.boss4, boss4Rect, position, 120, 1f, false, true, 220, new Boss2MovementStrategy(position), new BossRapidFiringStrategy(bulletManager, g.textureManager.enemybullet1, 11), g.soundManager.boss4, g.soundManager.boss4death, true);
 
                 case Type.boss3:
-                    return new Enemy(game, g.textureManager.boss3, boss3Rect, position, 120, 1f, false, true, 220, new Boss1MovementStrategy(position), new ShotgunFiringStrategy(bulletManager, g.textureManager.enemybullet1, 11, .4f, 9, 135f), ((Game1)game).soundManager.boss3, ((Game1)game).soundManager.boss3death, true);
+                    return new Enemy(game, g.textureManager.boss3, boss3Rect, position, 120, 1f, false, true, 220, new Boss1MovementStrategy(position), new ShotgunFiringStrategy(bulletManager, g.textureManager.enemybullet1, 11, .4f, 9, 135f), g.soundManager.boss3, g.soundManager.boss3death, true);
 
                 case Type.boss2:
-                    return new Enemy(game, g.textureManager.boss2, boss2Rect, position, 120, 1f, false, true, 220, new Boss1MovementStrategy(position), new BossRapidFiringStrategy(bulletManager, g.textureManager.enemybullet1, 11), ((Game1)game).soundManager.boss2, ((Game1)game).soundManager.boss2death, true);
+                    return new Enemy(game, g.textureManager.boss2, boss2Rect, position, 120, 1f, false, true, 220, new Boss1MovementStrategy(position), new BossRapidFiringStrategy(bulletManager, g.textureManager.enemybullet1, 11), g.soundManager.boss2, g.soundManager.boss2death, true);
 
                 case Type.boss1:
                     // boss1 starts with 120 health where the other bosses have 220.
-                    return new Enemy(game, g.textureManager.boss1, boss1Rect, position, 120, 1f, false, true, 120, new Boss1MovementStrategy(position), new ShotgunFiringStrategy(bulletManager, g.textureManager.enemybullet1, 11, .8f, 4, 135f), ((Game1)game).soundManager.boss1, ((Game1)game).soundManager.boss1death, true);
+                    return new Enemy(game, g.textureManager.boss1, boss1Rect, position, 120, 1f, false, true, 120, new Boss1MovementStrategy(position), new ShotgunFiringStrategy(bulletManager, g.textureManager.enemybullet1, 11, .8f, 4, 135f), g.soundManager.boss1, g.soundManager.boss1death, true);
 
                 default:
                     // Reached by no current Type member, since every member has a case; a new

@@ -37,7 +37,7 @@ namespace Mobius
 		{
 			// Enemy bullets are always marked unfriendly; direction (0,1) points straight down the
 			// screen.
-			bulletManager.GetUsableItem().fire(position, (float)Math.Max(velocity + enemyVelocity, 3), direction, false, bulletTexture, spriteWidth); // the enemy velocity is passed over from the enemy as a param.
+			bulletManager.GetUsableItem().fire(position, Math.Max(velocity + enemyVelocity, 3), direction, false, bulletTexture, spriteWidth); // the enemy velocity is passed over from the enemy as a param.
 
 
 		}

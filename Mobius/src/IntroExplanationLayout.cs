@@ -39,7 +39,7 @@ namespace Mobius
             frameWidth = 183;
 
             //backgrounds
-            backGround = ((Microsoft.Xna.Framework.Game)(Game1)game).Content.Load<Texture2D>("Backgrounds/Starfield1");
+            backGround = game.Content.Load<Texture2D>("Backgrounds/Starfield1");
 
             //opening
             Texture2D bhOpen = ((Game1)game).textureManager.BlackHoleOpen;

@@ -76,8 +76,8 @@ namespace Mobius
 		public override void pattern(Game1 game, Vector2 position, float enemyVelocity) // can have additional vars passed as well to determine firing parameters
 		{
 			// Two faster shots from 15 and 25 pixels right of position, at least speed 5.
-			bulletManager.GetUsableItem().fire(new Vector2(position.X + 15, position.Y), (float)Math.Max(velocity + enemyVelocity + 2, 5), new Vector2((rand.Next(0, variability) - variability / 2) / 45f, 1), false, bulletTexture, spriteWidth);
-			bulletManager.GetUsableItem().fire(new Vector2(position.X + 25, position.Y), (float)Math.Max(velocity + enemyVelocity + 2, 5), new Vector2((rand.Next(0, variability) - variability / 2) / 45f, 1), false, bulletTexture, spriteWidth);
+			bulletManager.GetUsableItem().fire(new Vector2(position.X + 15, position.Y), Math.Max(velocity + enemyVelocity + 2, 5), new Vector2((rand.Next(0, variability) - variability / 2) / 45f, 1), false, bulletTexture, spriteWidth);
+			bulletManager.GetUsableItem().fire(new Vector2(position.X + 25, position.Y), Math.Max(velocity + enemyVelocity + 2, 5), new Vector2((rand.Next(0, variability) - variability / 2) / 45f, 1), false, bulletTexture, spriteWidth);
 
 			int numBullets = 3;
 			int arcAngle = 90;
@@ -89,7 +89,7 @@ namespace Mobius
 
 			for (int i = 0; i < numBullets; i++)
 			{
-				bulletManager.GetUsableItem().fire(position, (float)Math.Max(velocity + enemyVelocity, 3), new Vector2((float)Math.Cos(curAngle * (Math.PI / 180)), (float)Math.Sin(curAngle * (Math.PI / 180))), false, bulletTexture, spriteWidth);
+				bulletManager.GetUsableItem().fire(position, Math.Max(velocity + enemyVelocity, 3), new Vector2((float)Math.Cos(curAngle * (Math.PI / 180)), (float)Math.Sin(curAngle * (Math.PI / 180))), false, bulletTexture, spriteWidth);
 				curAngle += angleVar;
 			}
 		}

@@ -56,7 +56,7 @@ namespace Mobius{
                 fadeLayout = new FadeLayout(game, Color.Black, 500f);
                 Layout tempLayout = newLayout;
                 newLayout = null;
-                ((Game1)this.game).currentLayout = tempLayout;
+                currentGame.currentLayout = tempLayout;
             }
 
             // Escape switches at once, with no fade.
@@ -74,7 +74,7 @@ namespace Mobius{
                 // Acts on mouse release, not press.
                 if (currentGame.input.LeftRelease())
                 {
-                    ((Game1)game).soundManager.select.Play(0.3f, 0f, 0f);
+                    currentGame.soundManager.select.Play(0.3f, 0f, 0f);
                     // start
                     if (((GameLayout)currentGame.gameLayout).LevelIsCompleted(0))
                     {
@@ -99,7 +99,7 @@ namespace Mobius{
 
                     if (currentGame.input.LeftRelease())
                     {
-                        ((Game1)game).soundManager.select.Play(0.3f,0f,0f);
+                        currentGame.soundManager.select.Play(0.3f,0f,0f);
                         TransitionLayout(currentGame.creditsLayout, gameTime);
                     }
                 }
@@ -111,7 +111,7 @@ namespace Mobius{
 
                         if (currentGame.input.LeftRelease())
                         {
-                            ((Game1)game).soundManager.select.Play(0.3f, 0f, 0f);
+                            currentGame.soundManager.select.Play(0.3f, 0f, 0f);
                             TransitionLayout(currentGame.optionsLayout, gameTime);
                         }
                     }
@@ -123,7 +123,7 @@ namespace Mobius{
 
                             if (currentGame.input.LeftRelease())
                             {
-                                ((Game1)game).soundManager.select.Play(0.3f, 0f, 0f);
+                                currentGame.soundManager.select.Play(0.3f, 0f, 0f);
                                 // Exit skips the fade and quits at once.
                                 currentGame.Exit();
                             }   
