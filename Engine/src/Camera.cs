@@ -32,11 +32,10 @@ namespace Engine
         public void SetBounds(Vector2 startPos, Rectangle cameraBounds)
         {
             this.cameraBounds = cameraBounds;
-            var viewportCenter = startPos;
             // Clamps the top-left into cameraBounds; the right and bottom limits are not reduced
             // by the viewport size here.
-            Position = new Vector2(MathHelper.Clamp(viewportCenter.X, cameraBounds.X, cameraBounds.X + cameraBounds.Width),
-                MathHelper.Clamp(viewportCenter.Y, cameraBounds.Y, cameraBounds.Y + cameraBounds.Height));
+            Position = new Vector2(MathHelper.Clamp(startPos.X, cameraBounds.X, cameraBounds.X + cameraBounds.Width),
+                MathHelper.Clamp(startPos.Y, cameraBounds.Y, cameraBounds.Y + cameraBounds.Height));
         }
 
         public void Update(Sprite following)
@@ -84,8 +83,7 @@ namespace Engine
         {
             // Negative translation moves world content so that Position lands at the screen
             // origin.
-            Matrix transformation = Matrix.CreateTranslation(new Vector3(-Position, 0));
-            return transformation;
+            return Matrix.CreateTranslation(new Vector3(-Position, 0));
         }
 
         public Matrix InverseTransformation()

@@ -43,8 +43,7 @@ namespace Mobius
 			if (Scrolls)
 			{
 				// At 40 pixels per second, a 16 ms frame moves the seam 0.64 pixels.
-				float d = (((float)gameTime.ElapsedGameTime.Milliseconds) / 1000.0f) * pixelsPerSecond;
-				seam += d;
+				seam += (gameTime.ElapsedGameTime.Milliseconds / 1000.0f) * pixelsPerSecond;
 				// Wrapping by the height keeps seam in 0..Height so the two copies always cover
 				// the screen; it needs a texture set before the first update.
 				if (seam > backgroundTexture.Height) seam -= backgroundTexture.Height;

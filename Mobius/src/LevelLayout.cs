@@ -170,8 +170,7 @@ namespace Mobius {
         /// The level is over only when no enemies are left alive and no waves are left to come.
         /// </summary>
         public bool IsOver() {
-            bool state = (enemyManager.NumberOfEnemies () == 0 && waveManager.WavesToGo() == 0);
-            return state;
+            return enemyManager.NumberOfEnemies () == 0 && waveManager.WavesToGo() == 0;
         }
 
         private void DrawHUD(SpriteBatch sb, GameTime gameTime) {
