@@ -13,13 +13,13 @@ namespace Mobius {
         private List<Engine.AnimatedSprite> explosions;
         private Microsoft.Xna.Framework.Game game;
         private Mobius.BulletCollectionManager bulletManager;
-        private List<Powerup> powerupManager;
+        private List<Powerup> powerups;
         Player player;
 
-        public EnemyManager(Microsoft.Xna.Framework.Game game, Player player, BulletCollectionManager bulletManager, List<Powerup> powerupManager) {
+        public EnemyManager(Microsoft.Xna.Framework.Game game, Player player, BulletCollectionManager bulletManager, List<Powerup> powerups) {
             this.game = game;
             this.bulletManager = bulletManager;
-            this.powerupManager = powerupManager;
+            this.powerups = powerups;
             this.player = player;
             allEnemies = new List<Enemy> ();
             explosions = new List<Engine.AnimatedSprite>();
@@ -56,7 +56,7 @@ namespace Mobius {
                         // one bullet per frame because of the break.
                         if (enemy.DecrementHealth(bullet.damage)) {
 
-                            powerupManager.Add(new Powerup(game, ((Game1)game).textureManager.powerup,
+                            powerups.Add(new Powerup(game, ((Game1)game).textureManager.powerup,
                                                            enemy.Position + new Vector2(((Game1)game).textureManager.powerup.Width / 2,
                                                                                         ((Game1)game).textureManager.powerup.Height / 2)));
                             enemy.Dead = true;
